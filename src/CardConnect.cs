@@ -1,0 +1,550 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using RestSharp;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System.IO;
+using Functions;
+
+namespace Card_Connect
+{
+    public class CardConnect
+    {
+        private static string ENDPOINT = "https://fts.cardconnect.com:8443/cardconnect/rest";
+        private string url;
+        private string userpass;
+
+        // Endpoints
+        private static string ENDPOINT_AUTH = "auth";
+        private static string ENDPOINT_CAPTURE = "capture";
+        private static string ENDPOINT_VOID = "void";
+        private static string ENDPOINT_REFUND = "refund";
+        private static string ENDPOINT_INQUIRE = "inquire";
+        private static string ENDPOINT_SETTLESTAT = "settlestat";
+        private static string ENDPOINT_DEPOSIT = "deposit";
+        private static string ENDPOINT_PROFILE = "profile";
+
+        // HTTP Keywords
+        private enum OPERATIONS
+        {
+            GET,
+            PUT,
+            POST,
+            DELETE
+        };
+
+        /// <summary>
+        /// Slots 3 and 4 of the input array hold the gateway credentials and slot 5 the merchant
+        /// id. The same positions are used by every method in this class.
+        /// </summary>
+        public static List<List2> authTransaction(string[] para5, string token)
+        {
+            List<List2> matches = new List<List2>();
+            JObject request = new JObject();
+            request.Add("merchid", para5[5].ToString());
+            request.Add("expiry", para5[7].ToString());
+            request.Add("name", para5[8].ToString());
+            request.Add("address", para5[9].ToString());
+            request.Add("city", para5[10].ToString());
+            request.Add("region", para5[11].ToString());
+            request.Add("country", para5[12].ToString());
+            request.Add("postal", para5[13].ToString());
+            request.Add("phone", para5[14].ToString());
+            request.Add("email", para5[16].ToString());
+            request.Add("license", para5[20].ToString());
+            request.Add("amount", para5[21].ToString());
+            request.Add("ponumber", para5[22].ToString());
+            request.Add("taxamnt", para5[23].ToString());
+            request.Add("currency", para5[24].ToString());
+            request.Add("capture", para5[26].ToString());
+
+            JArray USFIELDS = new JArray();
+            JObject USFIELD = new JObject();
+
+           
+            USFIELD.Add("AccountNum", para5[20].ToString());
+            // DateTime.Now is the local machine time, not UTC.
+            USFIELD.Add("DateTime", DateTime.Now);
+            USFIELD.Add("cccommand", "Authorize");
+
+            USFIELDS.Add(USFIELD);
+
+            request.Add("userfields", USFIELDS);
+
+
+            // With slot 25 set to "Y", a new profile is requested and the token is sent as the
+            // card account. Otherwise slot 15 is passed through as the profile value and no
+            // account is sent.
+            if (para5[25] == "Y")
+            {
+                request.Add("profile", "Y");
+                request.Add("account", token);
+            }
+            else
+                request.Add("profile", para5[15].ToString()); // enable profile
+
+            CardConnectRestClientExample.CardConnectRestClient porm =
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para5[3].ToString(), para5[4].ToString());
+
+            // ServicePointManager.SecurityProtocol is a process-wide setting. Setting it here also
+            // affects later requests in the process, including the inquire and profile calls,
+            // which do not set it themselves.
+            System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            JObject response = porm.authorizeTransaction(request);
+            if (response == null)
+            {
+                // A null reply means the body could not be parsed or nothing came back. It is
+                // reported as respcode "99" so callers can handle every outcome through the same
+                // key list.
+                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                return matches;
+            }
+
+            // Each top-level reply field becomes one Key/Value pair. Nested objects or arrays are
+            // kept as their JSON text.
+            foreach (KeyValuePair<String, JToken> element in response)
+            {
+                string Key = element.Key;
+                JToken Value = element.Value;
+
+                matches.Add(new List2 { Key = Key , Value = element.Value.ToString() });
+            }
+            return matches;
+        }
+
+        /// <summary>
+        /// Captures a previously authorized transaction identified by the retref in slot 26.
+        /// </summary>
+        public static List<List2> captureTransaction(string[] para2)
+        {
+            List<List2> matches = new List<List2>();
+            JObject request = new JObject();
+            request.Add("merchid", para2[5].ToString());
+            request.Add("amount", para2[21].ToString());
+            request.Add("ponumber", para2[23].ToString());
+            request.Add("taxamnt", para2[22].ToString());
+            request.Add("currency", para2[24].ToString());
+            request.Add("retref", para2[26].ToString());
+
+            CardConnectRestClientExample.CardConnectRestClient porm =
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para2[3].ToString(), para2[4].ToString());
+
+            System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            JObject response = porm.captureTransaction(request);
+            if (response == null)
+            {
+                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                return matches;
+            }
+            foreach (KeyValuePair<String, JToken> element in response)
+            {
+                string Key = element.Key;
+                JToken Value = element.Value;
+
+                matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+            }
+            return matches;
+        }
+
+        /// <summary>
+        /// Authorizes and optionally captures in a single call, attaching the token as the account
+        /// unless the token contains "too+short".
+        /// </summary>
+        public static List<List2> captureTransaction2(string[] para5, string token)
+
+        {
+
+            List<List2> matches = new List<List2>();
+            JObject request = new JObject();
+            request.Add("merchid", para5[5].ToString());
+            request.Add("expiry", para5[7].ToString());
+            request.Add("name", para5[8].ToString());
+            request.Add("address", para5[9].ToString());
+            request.Add("city", para5[10].ToString());
+            request.Add("region", para5[11].ToString());
+            request.Add("country", para5[12].ToString());
+            request.Add("postal", para5[13].ToString());
+            request.Add("phone", para5[14].ToString());
+            request.Add("email", para5[16].ToString());
+            request.Add("license", para5[20].ToString());
+            request.Add("amount", para5[21].ToString());
+            request.Add("ponumber", para5[22].ToString());
+            request.Add("taxamnt", para5[23].ToString());
+            request.Add("currency", para5[24].ToString());
+
+            request.Add("capture", para5[26].ToString());
+            // JObject.Add throws if a key already exists. Once "account" has been added here, the
+            // later adds inside try blocks fail and are swallowed, so the key is set at most once.
+            if (!token.Contains("too+short"))
+                request.Add("account", token);
+
+            // When slot 25 is "Y", profile is sent as "Y". Otherwise slot 15 is sent as the
+            // profile value and the token is attached as the account.
+            if (para5[25] == "Y")
+            {
+                request.Add("profile", "Y");
+                
+            }
+            else
+            {
+                request.Add("profile", para5[15].ToString()); // enable profile
+
+                if (para5[6] != "")
+                {
+                    try
+                    {
+                        request.Add("account", token);
+                    }
+                    catch
+                    {
+
+                    }
+                }
+                else if (para5[15] == "")
+                {
+                    try
+                    {
+                        request.Add("account", token);
+                    }
+                    catch
+                    {
+
+                    }
+                }
+            }
+
+
+            JArray USFIELDS = new JArray();
+            JObject USFIELD = new JObject();
+
+
+            USFIELD.Add("AccountNum", para5[20].ToString());
+            USFIELD.Add("DateTime", DateTime.Now);
+            USFIELD.Add("cccommand", "Capture");
+
+            USFIELDS.Add(USFIELD);
+
+            request.Add("userfields", USFIELDS);
+
+
+            CardConnectRestClientExample.CardConnectRestClient porm =
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para5[3].ToString(), para5[4].ToString());
+
+            System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            // This goes to the auth endpoint, not capture. Whether funds are captured depends on
+            // the "capture" value taken from slot 26.
+            JObject response = porm.authorizeTransaction(request);
+
+            if (response == null)
+            {
+                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                return matches;
+            }
+            foreach (KeyValuePair<String, JToken> element in response)
+            {
+                string Key = element.Key;
+                JToken Value = element.Value;
+
+                matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+            }
+            return matches;
+        }
+
+        /// <summary>
+        /// The merchant id and retref are passed separately as well as in the request body.
+        /// </summary>
+        public static List<List2> inquireTransaction(string[] para2)
+        {
+            List<List2> matches = new List<List2>();
+            JObject request = new JObject();
+            request.Add("merchid", para2[5].ToString());
+            request.Add("retref", para2[26].ToString());
+
+            CardConnectRestClientExample.CardConnectRestClient porm =
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para2[3].ToString(), para2[4].ToString());
+            JObject response = porm.inquireTransaction(para2[5].ToString(), para2[26].ToString(), request);
+            if (response == null)
+            {
+                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                return matches;
+            }
+            foreach (KeyValuePair<String, JToken> element in response)
+            {
+                string Key = element.Key;
+                JToken Value = element.Value;
+
+                matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+            }
+            return matches;
+        }
+
+        public static List<List2> voidTransaction(string[] para2)
+        {
+            List<List2> matches = new List<List2>();
+            JObject request = new JObject();
+            request.Add("merchid", para2[5].ToString());
+            request.Add("amount", para2[21].ToString());
+            request.Add("currency", para2[24].ToString());
+            request.Add("retref", para2[26].ToString());
+
+            CardConnectRestClientExample.CardConnectRestClient porm =
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para2[3].ToString(), para2[4].ToString());
+
+            System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            JObject response = porm.voidTransaction(request);
+            if (response == null)
+            {
+                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                return matches;
+            }
+            foreach (KeyValuePair<String, JToken> element in response)
+            {
+                string Key = element.Key;
+                JToken Value = element.Value;
+
+                matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+            }
+            return matches;
+        }
+
+        public static List<List2> refundTransaction(string[] para2)
+        {
+            List<List2> matches = new List<List2>();
+            JObject request = new JObject();
+            request.Add("merchid", para2[5].ToString());
+            request.Add("amount", para2[21].ToString());
+            request.Add("currency", para2[24].ToString());
+            request.Add("retref", para2[26].ToString());
+
+            CardConnectRestClientExample.CardConnectRestClient porm =
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para2[3].ToString(), para2[4].ToString());
+
+            System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            JObject response = porm.refundTransaction(request);
+            if (response == null)
+            {
+                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                return matches;
+            }
+            foreach (KeyValuePair<String, JToken> element in response)
+            {
+                string Key = element.Key;
+                JToken Value = element.Value;
+
+                matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+            }
+            return matches;
+        }
+        public JObject authorizeTransaction(JObject request, string[] para3)
+        {
+            return (JObject)send(ENDPOINT_AUTH, OPERATIONS.PUT, request, para3);
+        }
+
+        /// <summary>
+        /// Returns whatever Json.NET deserializes from the body, or null if parsing throws. Callers
+        /// cast the result to JObject or JArray, so the reply must have the expected shape.
+        /// </summary>
+        private Object send(string endpoint, OPERATIONS operation, JObject request, string[] para4)
+        {
+            RestClient client = new RestClient(url);
+            client.Authenticator = new HttpBasicAuthenticator(para4[3].ToString(), para4[4].ToString());
+
+            IRestRequest restRequest = null;
+            switch (operation)
+            {
+                case OPERATIONS.PUT:
+                    restRequest = new RestRequest(endpoint, Method.PUT);
+                    break;
+                case OPERATIONS.GET:
+                    restRequest = new RestRequest(endpoint, Method.GET);
+                    break;
+                case OPERATIONS.POST:
+                    restRequest = new RestRequest(endpoint, Method.POST);
+                    break;
+                case OPERATIONS.DELETE:
+                    restRequest = new RestRequest(endpoint, Method.DELETE);
+                    break;
+            }
+            restRequest.RequestFormat = DataFormat.Json;
+            restRequest.AddHeader("Content-Type", "application/json");
+
+            // A null request is sent as an empty body rather than omitted.
+            String requestBody = (request != null) ? request.ToString() : "";
+            restRequest.AddParameter("application/json", requestBody, ParameterType.RequestBody);
+
+            IRestResponse response = client.Execute(restRequest);
+
+            // Only the body is examined here. The HTTP status code is not checked, so an error
+            // page that fails to parse also results in null.
+            var response2 = new JsonTextReader(new StringReader(response.Content));
+            JsonSerializer serializer = new JsonSerializer();
+            try
+            {
+                return serializer.Deserialize(response2);
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        public static List<List2> profileCreate(string[] para5, string token)
+
+        {
+
+            List<List2> matches = new List<List2>();
+            JObject request = new JObject();
+            request.Add("merchid", para5[5].ToString());
+            request.Add("defaultacct", para5[19].ToString());
+            request.Add("account",token);
+            request.Add("expiry", para5[7].ToString());
+            request.Add("name", para5[8].ToString());
+            request.Add("address", para5[9].ToString());
+            request.Add("city", para5[10].ToString());
+            request.Add("region", para5[11].ToString());
+            request.Add("country", para5[12].ToString());
+            request.Add("postal", para5[13].ToString());
+            request.Add("phone", para5[14].ToString());
+            request.Add("profile", para5[15].ToString());
+            request.Add("email", para5[16].ToString());
+            request.Add("license", para5[20].ToString());
+            // profileupdate is always "Y" unless slot 2 equals "profle2", in which case slot 26
+            // supplies the value.
+            if(para5[2] != "profle2")
+                request.Add("profileupdate", "Y");
+            else
+                request.Add("profileupdate", para5[26].ToString());
+
+            CardConnectRestClientExample.CardConnectRestClient porm =
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para5[3].ToString(), para5[4].ToString());
+           
+            JObject response = porm.profileCreate(request);
+
+            if (response == null)
+            {
+                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                return matches;
+            }
+            foreach (KeyValuePair<String, JToken> element in response)
+            {
+                string Key = element.Key;
+                JToken Value = element.Value;
+
+                matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+            }
+            return matches;
+        }
+
+
+
+
+
+
+        public static List<List2> profileGet(string[] para5)
+        {
+            List<List2> matches = new List<List2>();
+
+            string profile = para5[15].ToString();
+            // With no single slash in the profile string, the lookup falls back to account id "1"
+            // and sends the whole string as the profile id.
+            string acctId = "1";
+            string v = para5[5].ToString();
+
+            int count = 0;
+            foreach (char c in profile)
+            {
+                if (c == '/') count++;
+            }
+            // If there is one / then there is a profile and acctId
+            if (count == 1)
+            {
+                // The stored profile string is expected as a 20-character profile id, a slash at
+                // index 20, then the account id, e.g. "12345678901234567890/3" gives profile
+                // "12345678901234567890" and acctId "3". Both Substring calls rely on that layout.
+                acctId = profile.Substring(21, profile.Length - 21);
+                profile = profile.Substring(0, 20);
+            }
+
+            CardConnectRestClientExample.CardConnectRestClient porm =
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para5[3].ToString(), para5[4].ToString());
+
+            JArray response = porm.profileGet(profile, acctId, v);
+
+            if (response == null)
+            {
+                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                return matches;
+            }
+            // Every account row is flattened into one list, so keys repeat once per stored account
+            // and callers must read them in order.
+            foreach (JObject row in response)
+            {
+                foreach (KeyValuePair<String, JToken> element in row)
+                {
+                    string Key = element.Key;
+                    JToken Value = element.Value;
+
+                    matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+                }
+            }
+            return matches;
+        }
+
+        public static List<List2> deleteProfile(string[] para5)
+        {
+            List<List2> matches = new List<List2>();
+
+            string profile = para5[15].ToString();
+            string acctId = "";
+            string v = para5[5].ToString();
+
+            int count = 0;
+            foreach (char c in profile)
+            {
+                if (c == '/') count++;
+            }
+            // If there is one / then there is a profile and acctId
+            if (count == 1)
+            {
+                // The same 20-character id, slash, account-id layout as in profileGet is assumed
+                // here. Without exactly one slash, acctId stays empty and the whole string is
+                // passed as the profile id.
+                acctId = profile.Substring(21, profile.Length - 21);
+                profile = profile.Substring(0, 20);
+            }
+
+
+            CardConnectRestClientExample.CardConnectRestClient porm =
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para5[3].ToString(), para5[4].ToString());
+
+            JObject response = porm.profileDelete(profile, acctId, v); 
+
+            if (response == null)
+            {
+                // Callers read respcode and resptext, so a null reply is turned into code "99"
+                // with a readable message instead of an empty list.
+                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                matches.Add(new List2 { Key = "resptext", Value = "Could Not Delete" });
+                return matches;
+            }
+            // Any key in the reply produces a success pair, so the list contains one respcode "00"
+            // and resptext pair per key. A reply object with no keys returns an empty list, not an
+            // error code.
+            foreach (KeyValuePair<String, JToken> element in response)
+            {
+                string Key = element.Key;
+                JToken Value = element.Value;
+
+                matches.Add(new List2 { Key = "respcode", Value = "00" });
+                matches.Add(new List2 { Key = "resptext", Value = "Profile Deleted" });
+            }
+
+            
+            return matches;
+        }
+
+
+    }
+}
