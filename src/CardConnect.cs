@@ -6,13 +6,14 @@ using RestSharp;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.IO;
-using Functions;
+using RestSharp.Authenticators;
+using List2 = Card_Connect.Functions.List2;
 
 namespace Card_Connect
 {
     public class CardConnect
     {
-        private static string ENDPOINT = "https://fts.cardconnect.com:8443/cardconnect/rest";
+        private static string ENDPOINT = Properties.Settings.Default.CardConnectUrl;
         private string url;
         private string userpass;
 
@@ -348,7 +349,7 @@ namespace Card_Connect
         /// </summary>
         private Object send(string endpoint, OPERATIONS operation, JObject request, string[] para4)
         {
-            RestClient client = new RestClient(url);
+            RestClient client = new RestClient(ENDPOINT);
             client.Authenticator = new HttpBasicAuthenticator(para4[3].ToString(), para4[4].ToString());
 
             IRestRequest restRequest = null;

@@ -153,7 +153,7 @@ namespace Card_Connect
                     // The token from field 6 is sent to CardSecure with the merchant id and
                     // secret. The first 15 characters of the reply are dropped and the rest is
                     // used as the token. A reply shorter than 15 characters throws in Substring.
-                    secUrl = "https://fts.cardconnect.com:8443/cardsecure/cs?action=CE&data=" + acctToken;
+                    secUrl = Properties.Settings.Default.CardSecureUrl + "?action=CE&data=" + acctToken;
                     var cardsecRes = CardSecure.CardSecure.getToken(secUrl,para[3],para[4]);
                     var secureToken = cardsecRes.Substring(15, cardsecRes.Length - 15);
                     authresult = CardConnect.authTransaction(para, secureToken);
@@ -175,7 +175,7 @@ namespace Card_Connect
                 if (useCardSecure == 1)
                 {
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-                    secUrl = "https://fts.cardconnect.com:8443/cardsecure/cs?action=CE&data=" + acctToken;
+                    secUrl = Properties.Settings.Default.CardSecureUrl + "?action=CE&data=" + acctToken;
                     var cardsecRes = CardSecure.CardSecure.getToken(secUrl, para[3], para[4]);
                     var secureToken = cardsecRes.Substring(15, cardsecRes.Length - 15);
                     authresult = CardConnect.captureTransaction2(para, secureToken);
@@ -207,7 +207,7 @@ namespace Card_Connect
                 if (useCardSecure == 1)
                 {
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-                    secUrl = "https://fts.cardconnect.com:8443/cardsecure/cs?action=CE&data=" + acctToken;
+                    secUrl = Properties.Settings.Default.CardSecureUrl + "?action=CE&data=" + acctToken;
                     var cardsecRes = CardSecure.CardSecure.getToken(secUrl, para[3], para[4]);
                     var secureToken = cardsecRes.Substring(15, cardsecRes.Length - 15);
                     authresult = CardConnect.profileCreate(para, secureToken);

@@ -12,5 +12,23 @@ namespace Card_Connect.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://fts.cardconnect.com:8443/cardconnect/rest")]
+        public string CardConnectUrl {
+            get {
+                return ((string)(this["CardConnectUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://fts.cardconnect.com:8443/cardsecure/cs")]
+        public string CardSecureUrl {
+            get {
+                return ((string)(this["CardSecureUrl"]));
+            }
+        }
     }
 }
