@@ -137,8 +137,8 @@ namespace System.Data.OleDb
                 int headerLength = BitConverter.ToUInt16(start, 8);
                 int rowLength = BitConverter.ToUInt16(start, 10);
                 byte[] header = new byte[headerLength];
-                stream.Position = 0;
-                stream.Read(header, 0, headerLength);
+                start.CopyTo(header, 0);
+                stream.Read(header, 32, headerLength - 32);
 
                 byte[] record = new byte[rowLength];
                 record[0] = (byte)' ';

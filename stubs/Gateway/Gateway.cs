@@ -115,20 +115,20 @@ namespace Gateway
 
             if (method == "PUT" && parts[0] == "auth")
             {
-                string account = (string)request["account"] ?? "";
-                if (Tokenize(account) == "")
+                string token = Tokenize((string)request["account"] ?? "");
+                if (token == "")
                     return Reply("C", "11", "Invalid card", merchid, amount);
                 JObject reply = Reply("A", "00", "Approval", merchid, amount);
                 reply["retref"] = (++lastRetref).ToString();
-                reply["token"] = Tokenize(account);
-                reply["account"] = Tokenize(account);
+                reply["token"] = token;
+                reply["account"] = token;
                 reply["authcode"] = "PPS" + reply["retref"].ToString().Substring(9);
                 reply["currency"] = (string)request["currency"] ?? "USD";
                 reply["setlstat"] = "Authorized";
                 if ((string)request["capture"] == "Y") Capture(reply);
                 if ((string)request["profile"] == "Y")
                 {
-                    JObject row = SaveProfile(request, reply["token"].ToString());
+                    JObject row = SaveProfile(request, token);
                     reply["profileid"] = row["profileid"];
                     reply["acctid"] = row["acctid"];
                 }
