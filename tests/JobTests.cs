@@ -275,5 +275,15 @@ namespace Card_Connect.Tests
             Assert.Equal(profileid, row["profileid"]);
             Assert.Equal("1", row["acctid"]);
         }
+
+        [Fact]
+        public void AuthOfAStoredProfileChargesItsCard()
+        {
+            string profileid = Pos.Profile();
+            Dictionary<string, string> row = Pos.Run("", "25=N", "15=" + profileid + "/1");
+            Assert.Equal("00", row["respcode"]);
+            Assert.Matches("^9[0-9]{11}1111$", row["token"]);
+            Assert.Equal("12.34", row["amount"]);
+        }
     }
 }

@@ -115,7 +115,7 @@ namespace Gateway
 
             if (method == "PUT" && parts[0] == "auth")
             {
-                string token = Tokenize((string)request["account"] ?? "");
+                string token = Tokenize((string)request["account"] ?? StoredAccount((string)request["profile"] ?? ""));
                 if (token == "")
                     return Reply("C", "11", "Invalid card", merchid, amount);
                 JObject reply = Reply("A", "00", "Approval", merchid, amount);
@@ -224,6 +224,18 @@ namespace Gateway
             row["resptext"] = "Profile found";
             accounts.Add(row);
             return (JObject)row.DeepClone();
+        }
+
+        /// <summary>
+        /// The token of the stored account that "profileid/acctid" names, or "" when none is held.
+        /// </summary>
+        private string StoredAccount(string profile)
+        {
+            string[] parts = profile.Split('/');
+            List<JObject> accounts;
+            if (parts.Length != 2 || !profiles.TryGetValue(parts[0], out accounts)) return "";
+            JObject row = accounts.FirstOrDefault(a => (string)a["acctid"] == parts[1]);
+            return row == null ? "" : (string)row["token"];
         }
 
         private void Capture(JObject txn)
