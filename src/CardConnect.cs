@@ -124,8 +124,8 @@ namespace Card_Connect
             JObject request = new JObject();
             request.Add("merchid", para2[5].ToString());
             request.Add("amount", para2[21].ToString());
-            request.Add("ponumber", para2[23].ToString());
-            request.Add("taxamnt", para2[22].ToString());
+            request.Add("ponumber", para2[22].ToString());
+            request.Add("taxamnt", para2[23].ToString());
             request.Add("currency", para2[24].ToString());
             request.Add("retref", para2[26].ToString());
 
@@ -192,7 +192,7 @@ namespace Card_Connect
             {
                 request.Add("profile", para5[15].ToString()); // enable profile
 
-                if (para5[6] != "")
+                if (para5[6] != "" && !token.Contains("too+short"))
                 {
                     try
                     {
@@ -203,7 +203,7 @@ namespace Card_Connect
 
                     }
                 }
-                else if (para5[15] == "")
+                else if (para5[15] == "" && !token.Contains("too+short"))
                 {
                     try
                     {
@@ -530,16 +530,21 @@ namespace Card_Connect
                 matches.Add(new List2 { Key = "resptext", Value = "Could Not Delete" });
                 return matches;
             }
-            // Any key in the reply produces a success pair, so the list contains one respcode "00"
-            // and resptext pair per key. A reply object with no keys returns an empty list, not an
-            // error code.
+            // An approved reply (respstat "A") produces a success pair per key, so the list contains
+            // one respcode "00" and resptext pair per key. Any other reply is passed on as it came.
+            // A reply object with no keys returns an empty list, not an error code.
             foreach (KeyValuePair<String, JToken> element in response)
             {
                 string Key = element.Key;
                 JToken Value = element.Value;
 
-                matches.Add(new List2 { Key = "respcode", Value = "00" });
-                matches.Add(new List2 { Key = "resptext", Value = "Profile Deleted" });
+                if ((string)response["respstat"] != "A")
+                    matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+                else
+                {
+                    matches.Add(new List2 { Key = "respcode", Value = "00" });
+                    matches.Add(new List2 { Key = "resptext", Value = "Profile Deleted" });
+                }
             }
 
             

@@ -121,13 +121,18 @@ namespace Card_Connect.Tests
             Assert.Equal("Queued for Capture", row["setlstat"]);
             Assert.NotEqual("", row["batchid"]);
             Assert.Equal("", row["profileid"]);
+            // A card number CardSecure finds too short is not sent: the stored profile is charged.
+            string profileid = Pos.Profile();
+            row = Pos.Run("", "2=capture", "17=1", "6=411", "15=" + profileid + "/1", "25=N", "26=Y");
+            Assert.Equal("00", row["respcode"]);
+            Assert.Matches("^9[0-9]{11}1111$", row["token"]);
         }
 
         [Fact]
         public void CaptureTransactionCapturesTheAuth()
         {
             string retref = Pos.Auth();
-            Dictionary<string, string> row = Pos.Run("", "2=capturetransaction", "17=1", "26=" + retref);
+            Dictionary<string, string> row = Pos.Run("", "2=capturetransaction", "17=1", "22=PO7", "23=1.25", "26=" + retref);
             Assert.Equal("00", row["respcode"]);
             Assert.Equal(retref, row["retref"]);
             Assert.Equal("Queued for Capture", row["setlstat"]);
@@ -218,6 +223,9 @@ namespace Card_Connect.Tests
             Assert.Equal("Profile Deleted", row["resptext"]);
             Assert.Equal("00", row["respcode"]);
             Assert.Equal("96", Pos.Run("", "2=getprofile", "17=1", "15=" + profileid + "/1")["respcode"]);
+            row = Pos.Run("", "2=deleteprofile", "17=1", "15=" + profileid + "/1");
+            Assert.Equal("Profile not found", row["resptext"]);
+            Assert.Equal("96", row["respcode"]);
         }
 
         [Fact]

@@ -2,7 +2,8 @@
 // CardSecure at /cardsecure/cs, and the SOAP web service on any POST. It listens on the loopback
 // address given at its start, accepts the one login given there (Basic auth; any other gets 401 and
 // an empty body), keeps transactions and profiles in memory while it runs, and computes every answer
-// from the request and what it holds.
+// from the request and what it holds (a taxamnt that is not an amount is declined; CardSecure
+// answers "Data+too+short" for data under 12 characters).
 //   mono Gateway.exe http://127.0.0.1:8089/ <user> <password>
 using System;
 using System.Collections.Generic;
@@ -85,7 +86,8 @@ namespace Gateway
             else if (path == "/cardsecure/cs")
             {
                 string action = request.QueryString["action"];
-                reply = "action=" + action + "&data=" + Tokenize(request.QueryString["data"] ?? "");
+                string data = request.QueryString["data"] ?? "";
+                reply = "action=" + action + "&data=" + (data.Length < 12 ? "Data+too+short" : Tokenize(data));
                 type = "text/plain";
             }
             else if (path.StartsWith("/cardconnect/rest/"))
@@ -112,6 +114,9 @@ namespace Gateway
             if (request["retref"] != null) transactions.TryGetValue((string)request["retref"], out txn);
             if (txn != null && (string)txn["merchid"] != merchid) txn = null;
             string amount = Amount((string)request["amount"], txn);
+            decimal tax;
+            if (((string)request["taxamnt"] ?? "") != "" && !decimal.TryParse((string)request["taxamnt"], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out tax))
+                return Reply("C", "34", "Invalid taxamnt", merchid, amount);
 
             if (method == "PUT" && parts[0] == "auth")
             {
