@@ -80,13 +80,13 @@ namespace Card_Connect
             decimal intAmount;
             intAmount = 0;
             int convertCentsAmount = 0;
-            // The amount is optional and blank means zero. It is converted to cents using the
-            // current culture, so "12.34" becomes 1234. Convert.ToInt32 on a decimal rounds half
-            // to even, so 12.345 becomes 1234.
+            // The amount is optional and blank means zero. It is converted to cents with a dot as
+            // the decimal point whatever the culture, so "12.34" becomes 1234. Convert.ToInt32 on
+            // a decimal rounds half to even, so 12.345 becomes 1234.
             if (para.Count() > 21)
             {
                 if (para[21] == "" )  para[21] = "0";
-                intAmount = Convert.ToDecimal(para[21]) * 100;
+                intAmount = Convert.ToDecimal(para[21], System.Globalization.CultureInfo.InvariantCulture) * 100;
                 convertCentsAmount = Convert.ToInt32(intAmount);
             }
             // Fields 17 and 18 must be integer text. A blank or non-numeric value throws here with
@@ -103,8 +103,8 @@ namespace Card_Connect
                 else acctToken = "";
             }
 
-            // Get the Token from CardPAN
-            if(useCardSecure == 0)
+            // Get the Token from CardPAN, for the operations that send it
+            if(useCardSecure == 0 && (operation == "auth" || operation == "capture" || operation == "profile"))
             {
                 // The loop repeats until CardSwipe returns non-empty text. CardSwipe also returns
                 // "No Terminal Connected" or "failure", and both end the loop and are carried on
@@ -113,11 +113,12 @@ namespace Card_Connect
                 {
                     // Keyed entry comes back prefixed "action=CR&data=" and swiped entry
                     // "action=CZ&data=". The prefix is stripped so only the token remains. The
-                    // branches are tested in the order written, so manualEntry == 1 always wins.
+                    // branches are tested in the order written, so manualEntry == 1 always wins;
+                    // with a zero amount the pad asks for a swipe there too.
                     if (manualEntry == 1)
                     {
                         acctToken = Functions.CardSwipe(manualEntry, convertCentsAmount);
-                        acctToken = acctToken.Replace("action=CR&data=", "");
+                        acctToken = acctToken.Replace("action=CR&data=", "").Replace("action=CZ&data=", "");
                     }  
                     else if (para[6] == "" && para[15] == "")  
                     {
@@ -412,8 +413,8 @@ namespace Card_Connect
 
             if (operation == "profile")
             {
-                // If table creation fails, the exception is shown and execution continues to the
-                // shared ExecuteNonQuery, which then runs whatever CommandText is left.
+                // If table creation fails, the exception is shown and the helper exits, as in
+                // getprofile and deleteprofile below.
                 try
                 {
                     cmd.CommandText = "CREATE TABLE " + tempfilename + " (profileid C (20), name C (40), defaultact C (1), respcode C (3), resptext C (40), respstat C (1), acctid C (6), address C (30), city C (20), postal C (10), phone C (20), ssnl4 C (4), acctnum C (20), accttype C (20), account C (20), expiry C (5), respproc C (4)) ";
@@ -443,6 +444,8 @@ namespace Card_Connect
                 catch (System.Exception ex)
                 {
                     MessageBox.Show((ex.InnerException ?? ex).ToString());
+                    Application.Exit();
+                    return;
                 }
             }
 
@@ -477,6 +480,8 @@ namespace Card_Connect
                 catch (System.Exception ex)
                 {
                     MessageBox.Show((ex.InnerException ?? ex).ToString());
+                    Application.Exit();
+                    return;
                 }
             }
 
@@ -496,14 +501,16 @@ namespace Card_Connect
                 catch (System.Exception ex)
                 {
                     MessageBox.Show((ex.InnerException ?? ex).ToString());
+                    Application.Exit();
+                    return;
                 }
             }
 
-            // respcode goes through Convert.ToInt32, so an empty or non-numeric code throws here.
-            // A non-zero code writes this shorter row, and zero writes the full row in the next
-            // block. Profile, getprofile, deleteprofile and inquiry results are excluded from
-            // both, since they have their own tables.
-            if (Convert.ToInt32(respcode) != 0 && operation != "profile" && operation != "getprofile" && operation != "deleteprofile" && operation != "inquiry")
+            // For the general tables respcode goes through Convert.ToInt32, so an empty or
+            // non-numeric code throws here. A non-zero code writes this shorter row, and zero
+            // writes the full row in the next block. Profile, getprofile, deleteprofile and inquiry
+            // results are excluded from both, since they have their own tables.
+            if (operation != "profile" && operation != "getprofile" && operation != "deleteprofile" && operation != "inquiry" && Convert.ToInt32(respcode) != 0)
             {
                 cmd.CommandText = "CREATE TABLE " + tempfilename + " (retref C (20), respproc C (4), resptext C (32), respcode C (3), amount C (12), merchid C (20), account C (20), respstat C (1), setlstat C (40), profileid C (25), acctid C (20)) ";
                 cmd.CommandType = CommandType.Text;
@@ -525,7 +532,7 @@ namespace Card_Connect
                     " ([retref],[respproc],[resptext],[respcode],[amount],[merchid],[account],[respstat],[setlstat],[profileid],[acctid]) VALUES(?,?,?,?,?,?,?,?,?,?,?) ";
             }
 
-            if( Convert.ToInt32(respcode) == 0 && operation != "profile" && operation != "getprofile" && operation != "deleteprofile" && operation != "inquiry")
+            if( operation != "profile" && operation != "getprofile" && operation != "deleteprofile" && operation != "inquiry" && Convert.ToInt32(respcode) == 0)
             {
                 cmd.CommandText = "CREATE TABLE " + tempfilename + " (batchid C (12),retref C (20), commcard C (2), avsresp C (1), respproc C (4), amount C (12), resptext C (32), authcode C (6), respcode C (3), token C (19), merchid C (20), expiry C (8), cvvresp C (1), account C (19), capture C (1), respstat C (1), defaultact C (1),profileid C (25), setlstat C (40), acctid C (20)) ";
                 cmd.CommandType = CommandType.Text;

@@ -37,7 +37,8 @@ namespace Card_Connect.Tests
 
         /// <summary>
         /// Each change is "field=value" on the parameter string of an approved swiped auth. The
-        /// program starts in the folder that holds cs.ini, or in one without it.
+        /// program starts in the folder that holds cs.ini, or in one without it. With no pad input
+        /// (null) the pad stays waiting for a card.
         /// </summary>
         public static Dictionary<string, string> Run(string padInput, params string[] changes)
         {
@@ -57,8 +58,11 @@ namespace Card_Connect.Tests
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process program = Process.Start(start))
             {
-                program.StandardInput.Write(padInput);
-                program.StandardInput.Close();
+                if (padInput != null)
+                {
+                    program.StandardInput.Write(padInput);
+                    program.StandardInput.Close();
+                }
                 if (!program.WaitForExit(60000)) program.Kill();
             }
 
@@ -103,6 +107,10 @@ namespace Card_Connect.Tests
             Dictionary<string, string> row = Pos.Run(Pos.Visa, "18=1");
             Assert.Equal("00", row["respcode"]);
             Assert.Matches("^9[0-9]{11}1111$", row["token"]);
+            // With no amount the pad asks for a swipe.
+            row = Pos.Run(Pos.Visa, "18=1", "21=");
+            Assert.Equal("00", row["respcode"]);
+            Assert.Matches("^9[0-9]{11}1111$", row["token"]);
         }
 
         [Fact]
@@ -143,7 +151,7 @@ namespace Card_Connect.Tests
         public void VoidCancelsTheAuth()
         {
             string retref = Pos.Auth();
-            Dictionary<string, string> row = Pos.Run("", "2=void", "17=1", "21=", "26=" + retref);
+            Dictionary<string, string> row = Pos.Run(null, "2=void", "21=", "26=" + retref);
             Assert.Equal("00", row["respcode"]);
             Assert.Equal(retref, row["retref"]);
             Assert.Equal("Voided", row["setlstat"]);
