@@ -40,32 +40,32 @@ namespace Card_Connect
         /// Slots 3 and 4 of the input array hold the gateway credentials and slot 5 the merchant
         /// id. The same positions are used by every method in this class.
         /// </summary>
-        public static List<List2> authTransaction(string[] para5, string token)
+        public static List<List2> authTransaction(string[] para, string token)
         {
             List<List2> matches = new List<List2>();
             JObject request = new JObject();
-            request.Add("merchid", para5[5].ToString());
-            request.Add("expiry", para5[7].ToString());
-            request.Add("name", para5[8].ToString());
-            request.Add("address", para5[9].ToString());
-            request.Add("city", para5[10].ToString());
-            request.Add("region", para5[11].ToString());
-            request.Add("country", para5[12].ToString());
-            request.Add("postal", para5[13].ToString());
-            request.Add("phone", para5[14].ToString());
-            request.Add("email", para5[16].ToString());
-            request.Add("license", para5[20].ToString());
-            request.Add("amount", para5[21].ToString());
-            request.Add("ponumber", para5[22].ToString());
-            request.Add("taxamnt", para5[23].ToString());
-            request.Add("currency", para5[24].ToString());
-            request.Add("capture", para5[26].ToString());
+            request.Add("merchid", para[5]);
+            request.Add("expiry", para[7]);
+            request.Add("name", para[8]);
+            request.Add("address", para[9]);
+            request.Add("city", para[10]);
+            request.Add("region", para[11]);
+            request.Add("country", para[12]);
+            request.Add("postal", para[13]);
+            request.Add("phone", para[14]);
+            request.Add("email", para[16]);
+            request.Add("license", para[20]);
+            request.Add("amount", para[21]);
+            request.Add("ponumber", para[22]);
+            request.Add("taxamnt", para[23]);
+            request.Add("currency", para[24]);
+            request.Add("capture", para[26]);
 
             JArray USFIELDS = new JArray();
             JObject USFIELD = new JObject();
 
            
-            USFIELD.Add("AccountNum", para5[20].ToString());
+            USFIELD.Add("AccountNum", para[20]);
             // DateTime.Now is the local machine time, not UTC.
             USFIELD.Add("DateTime", DateTime.Now);
             USFIELD.Add("cccommand", "Authorize");
@@ -78,16 +78,16 @@ namespace Card_Connect
             // With slot 25 set to "Y", a new profile is requested and the token is sent as the
             // card account. Otherwise slot 15 is passed through as the profile value and no
             // account is sent.
-            if (para5[25] == "Y")
+            if (para[25] == "Y")
             {
                 request.Add("profile", "Y");
                 request.Add("account", token);
             }
             else
-                request.Add("profile", para5[15].ToString()); // enable profile
+                request.Add("profile", para[15]); // enable profile
 
             CardConnectRestClientExample.CardConnectRestClient porm =
-                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para5[3].ToString(), para5[4].ToString());
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
             // ServicePointManager.SecurityProtocol is a process-wide setting. Setting it here also
             // affects later requests in the process, including the inquire and profile calls,
@@ -118,19 +118,19 @@ namespace Card_Connect
         /// <summary>
         /// Captures a previously authorized transaction identified by the retref in slot 26.
         /// </summary>
-        public static List<List2> captureTransaction(string[] para2)
+        public static List<List2> captureTransaction(string[] para)
         {
             List<List2> matches = new List<List2>();
             JObject request = new JObject();
-            request.Add("merchid", para2[5].ToString());
-            request.Add("amount", para2[21].ToString());
-            request.Add("ponumber", para2[22].ToString());
-            request.Add("taxamnt", para2[23].ToString());
-            request.Add("currency", para2[24].ToString());
-            request.Add("retref", para2[26].ToString());
+            request.Add("merchid", para[5]);
+            request.Add("amount", para[21]);
+            request.Add("ponumber", para[22]);
+            request.Add("taxamnt", para[23]);
+            request.Add("currency", para[24]);
+            request.Add("retref", para[26]);
 
             CardConnectRestClientExample.CardConnectRestClient porm =
-                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para2[3].ToString(), para2[4].ToString());
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             JObject response = porm.captureTransaction(request);
@@ -153,29 +153,29 @@ namespace Card_Connect
         /// Authorizes and optionally captures in a single call, attaching the token as the account
         /// unless the token contains "too+short".
         /// </summary>
-        public static List<List2> captureTransaction2(string[] para5, string token)
+        public static List<List2> captureTransaction2(string[] para, string token)
 
         {
 
             List<List2> matches = new List<List2>();
             JObject request = new JObject();
-            request.Add("merchid", para5[5].ToString());
-            request.Add("expiry", para5[7].ToString());
-            request.Add("name", para5[8].ToString());
-            request.Add("address", para5[9].ToString());
-            request.Add("city", para5[10].ToString());
-            request.Add("region", para5[11].ToString());
-            request.Add("country", para5[12].ToString());
-            request.Add("postal", para5[13].ToString());
-            request.Add("phone", para5[14].ToString());
-            request.Add("email", para5[16].ToString());
-            request.Add("license", para5[20].ToString());
-            request.Add("amount", para5[21].ToString());
-            request.Add("ponumber", para5[22].ToString());
-            request.Add("taxamnt", para5[23].ToString());
-            request.Add("currency", para5[24].ToString());
+            request.Add("merchid", para[5]);
+            request.Add("expiry", para[7]);
+            request.Add("name", para[8]);
+            request.Add("address", para[9]);
+            request.Add("city", para[10]);
+            request.Add("region", para[11]);
+            request.Add("country", para[12]);
+            request.Add("postal", para[13]);
+            request.Add("phone", para[14]);
+            request.Add("email", para[16]);
+            request.Add("license", para[20]);
+            request.Add("amount", para[21]);
+            request.Add("ponumber", para[22]);
+            request.Add("taxamnt", para[23]);
+            request.Add("currency", para[24]);
 
-            request.Add("capture", para5[26].ToString());
+            request.Add("capture", para[26]);
             // JObject.Add throws if a key already exists. Once "account" has been added here, the
             // later adds inside try blocks fail and are swallowed, so the key is set at most once.
             if (!token.Contains("too+short"))
@@ -183,16 +183,16 @@ namespace Card_Connect
 
             // When slot 25 is "Y", profile is sent as "Y". Otherwise slot 15 is sent as the
             // profile value and the token is attached as the account.
-            if (para5[25] == "Y")
+            if (para[25] == "Y")
             {
                 request.Add("profile", "Y");
                 
             }
             else
             {
-                request.Add("profile", para5[15].ToString()); // enable profile
+                request.Add("profile", para[15]); // enable profile
 
-                if (para5[6] != "" && !token.Contains("too+short"))
+                if (para[6] != "" && !token.Contains("too+short"))
                 {
                     try
                     {
@@ -203,7 +203,7 @@ namespace Card_Connect
 
                     }
                 }
-                else if (para5[15] == "" && !token.Contains("too+short"))
+                else if (para[15] == "" && !token.Contains("too+short"))
                 {
                     try
                     {
@@ -221,7 +221,7 @@ namespace Card_Connect
             JObject USFIELD = new JObject();
 
 
-            USFIELD.Add("AccountNum", para5[20].ToString());
+            USFIELD.Add("AccountNum", para[20]);
             USFIELD.Add("DateTime", DateTime.Now);
             USFIELD.Add("cccommand", "Capture");
 
@@ -231,7 +231,7 @@ namespace Card_Connect
 
 
             CardConnectRestClientExample.CardConnectRestClient porm =
-                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para5[3].ToString(), para5[4].ToString());
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             // This goes to the auth endpoint, not capture. Whether funds are captured depends on
@@ -256,16 +256,16 @@ namespace Card_Connect
         /// <summary>
         /// The merchant id and retref are passed separately as well as in the request body.
         /// </summary>
-        public static List<List2> inquireTransaction(string[] para2)
+        public static List<List2> inquireTransaction(string[] para)
         {
             List<List2> matches = new List<List2>();
             JObject request = new JObject();
-            request.Add("merchid", para2[5].ToString());
-            request.Add("retref", para2[26].ToString());
+            request.Add("merchid", para[5]);
+            request.Add("retref", para[26]);
 
             CardConnectRestClientExample.CardConnectRestClient porm =
-                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para2[3].ToString(), para2[4].ToString());
-            JObject response = porm.inquireTransaction(para2[5].ToString(), para2[26].ToString(), request);
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
+            JObject response = porm.inquireTransaction(para[5], para[26], request);
             if (response == null)
             {
                 matches.Add(new List2 { Key = "respcode", Value = "99" });
@@ -281,17 +281,17 @@ namespace Card_Connect
             return matches;
         }
 
-        public static List<List2> voidTransaction(string[] para2)
+        public static List<List2> voidTransaction(string[] para)
         {
             List<List2> matches = new List<List2>();
             JObject request = new JObject();
-            request.Add("merchid", para2[5].ToString());
-            request.Add("amount", para2[21].ToString());
-            request.Add("currency", para2[24].ToString());
-            request.Add("retref", para2[26].ToString());
+            request.Add("merchid", para[5]);
+            request.Add("amount", para[21]);
+            request.Add("currency", para[24]);
+            request.Add("retref", para[26]);
 
             CardConnectRestClientExample.CardConnectRestClient porm =
-                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para2[3].ToString(), para2[4].ToString());
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             JObject response = porm.voidTransaction(request);
@@ -310,17 +310,17 @@ namespace Card_Connect
             return matches;
         }
 
-        public static List<List2> refundTransaction(string[] para2)
+        public static List<List2> refundTransaction(string[] para)
         {
             List<List2> matches = new List<List2>();
             JObject request = new JObject();
-            request.Add("merchid", para2[5].ToString());
-            request.Add("amount", para2[21].ToString());
-            request.Add("currency", para2[24].ToString());
-            request.Add("retref", para2[26].ToString());
+            request.Add("merchid", para[5]);
+            request.Add("amount", para[21]);
+            request.Add("currency", para[24]);
+            request.Add("retref", para[26]);
 
             CardConnectRestClientExample.CardConnectRestClient porm =
-                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para2[3].ToString(), para2[4].ToString());
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             JObject response = porm.refundTransaction(request);
@@ -338,19 +338,19 @@ namespace Card_Connect
             }
             return matches;
         }
-        public JObject authorizeTransaction(JObject request, string[] para3)
+        public JObject authorizeTransaction(JObject request, string[] para)
         {
-            return (JObject)send(ENDPOINT_AUTH, OPERATIONS.PUT, request, para3);
+            return (JObject)send(ENDPOINT_AUTH, OPERATIONS.PUT, request, para);
         }
 
         /// <summary>
         /// Returns whatever Json.NET deserializes from the body, or null if parsing throws. Callers
         /// cast the result to JObject or JArray, so the reply must have the expected shape.
         /// </summary>
-        private Object send(string endpoint, OPERATIONS operation, JObject request, string[] para4)
+        private Object send(string endpoint, OPERATIONS operation, JObject request, string[] para)
         {
             RestClient client = new RestClient(ENDPOINT);
-            client.Authenticator = new HttpBasicAuthenticator(para4[3].ToString(), para4[4].ToString());
+            client.Authenticator = new HttpBasicAuthenticator(para[3], para[4]);
 
             IRestRequest restRequest = null;
             switch (operation)
@@ -391,35 +391,35 @@ namespace Card_Connect
             }
         }
 
-        public static List<List2> profileCreate(string[] para5, string token)
+        public static List<List2> profileCreate(string[] para, string token)
 
         {
 
             List<List2> matches = new List<List2>();
             JObject request = new JObject();
-            request.Add("merchid", para5[5].ToString());
-            request.Add("defaultacct", para5[19].ToString());
+            request.Add("merchid", para[5]);
+            request.Add("defaultacct", para[19]);
             request.Add("account",token);
-            request.Add("expiry", para5[7].ToString());
-            request.Add("name", para5[8].ToString());
-            request.Add("address", para5[9].ToString());
-            request.Add("city", para5[10].ToString());
-            request.Add("region", para5[11].ToString());
-            request.Add("country", para5[12].ToString());
-            request.Add("postal", para5[13].ToString());
-            request.Add("phone", para5[14].ToString());
-            request.Add("profile", para5[15].ToString());
-            request.Add("email", para5[16].ToString());
-            request.Add("license", para5[20].ToString());
+            request.Add("expiry", para[7]);
+            request.Add("name", para[8]);
+            request.Add("address", para[9]);
+            request.Add("city", para[10]);
+            request.Add("region", para[11]);
+            request.Add("country", para[12]);
+            request.Add("postal", para[13]);
+            request.Add("phone", para[14]);
+            request.Add("profile", para[15]);
+            request.Add("email", para[16]);
+            request.Add("license", para[20]);
             // profileupdate is always "Y" unless slot 2 equals "profle2", in which case slot 26
             // supplies the value.
-            if(para5[2] != "profle2")
+            if(para[2] != "profle2")
                 request.Add("profileupdate", "Y");
             else
-                request.Add("profileupdate", para5[26].ToString());
+                request.Add("profileupdate", para[26]);
 
             CardConnectRestClientExample.CardConnectRestClient porm =
-                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para5[3].ToString(), para5[4].ToString());
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
            
             JObject response = porm.profileCreate(request);
 
@@ -443,15 +443,15 @@ namespace Card_Connect
 
 
 
-        public static List<List2> profileGet(string[] para5)
+        public static List<List2> profileGet(string[] para)
         {
             List<List2> matches = new List<List2>();
 
-            string profile = para5[15].ToString();
+            string profile = para[15];
             // With no single slash in the profile string, the lookup falls back to account id "1"
             // and sends the whole string as the profile id.
             string acctId = "1";
-            string v = para5[5].ToString();
+            string v = para[5];
 
             int count = 0;
             foreach (char c in profile)
@@ -469,7 +469,7 @@ namespace Card_Connect
             }
 
             CardConnectRestClientExample.CardConnectRestClient porm =
-                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para5[3].ToString(), para5[4].ToString());
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
             JArray response = porm.profileGet(profile, acctId, v);
 
@@ -493,13 +493,13 @@ namespace Card_Connect
             return matches;
         }
 
-        public static List<List2> deleteProfile(string[] para5)
+        public static List<List2> deleteProfile(string[] para)
         {
             List<List2> matches = new List<List2>();
 
-            string profile = para5[15].ToString();
+            string profile = para[15];
             string acctId = "";
-            string v = para5[5].ToString();
+            string v = para[5];
 
             int count = 0;
             foreach (char c in profile)
@@ -518,7 +518,7 @@ namespace Card_Connect
 
 
             CardConnectRestClientExample.CardConnectRestClient porm =
-                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para5[3].ToString(), para5[4].ToString());
+                 new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
             JObject response = porm.profileDelete(profile, acctId, v); 
 
