@@ -107,10 +107,7 @@ namespace Card_Connect
             // kept as their JSON text.
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                string Key = element.Key;
-                JToken Value = element.Value;
-
-                matches.Add(new List2 { Key = Key , Value = element.Value.ToString() });
+                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
@@ -141,10 +138,7 @@ namespace Card_Connect
             }
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                string Key = element.Key;
-                JToken Value = element.Value;
-
-                matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
@@ -245,10 +239,7 @@ namespace Card_Connect
             }
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                string Key = element.Key;
-                JToken Value = element.Value;
-
-                matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
@@ -273,10 +264,7 @@ namespace Card_Connect
             }
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                string Key = element.Key;
-                JToken Value = element.Value;
-
-                matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
@@ -302,10 +290,7 @@ namespace Card_Connect
             }
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                string Key = element.Key;
-                JToken Value = element.Value;
-
-                matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
@@ -331,10 +316,7 @@ namespace Card_Connect
             }
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                string Key = element.Key;
-                JToken Value = element.Value;
-
-                matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
@@ -430,10 +412,7 @@ namespace Card_Connect
             }
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                string Key = element.Key;
-                JToken Value = element.Value;
-
-                matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
@@ -484,10 +463,7 @@ namespace Card_Connect
             {
                 foreach (KeyValuePair<String, JToken> element in row)
                 {
-                    string Key = element.Key;
-                    JToken Value = element.Value;
-
-                    matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+                    matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
                 }
             }
             return matches;
@@ -535,11 +511,8 @@ namespace Card_Connect
             // A reply object with no keys returns an empty list, not an error code.
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                string Key = element.Key;
-                JToken Value = element.Value;
-
                 if ((string)response["respstat"] != "A")
-                    matches.Add(new List2 { Key = Key, Value = element.Value.ToString() });
+                    matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
                 else
                 {
                     matches.Add(new List2 { Key = "respcode", Value = "00" });
