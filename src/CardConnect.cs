@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.IO;
 using RestSharp.Authenticators;
-using List2 = Card_Connect.Functions.List2;
+using ResponseField = Card_Connect.Functions.ResponseField;
 
 namespace Card_Connect
 {
@@ -40,9 +40,9 @@ namespace Card_Connect
         /// Slots 3 and 4 of the input array hold the gateway credentials and slot 5 the merchant
         /// id. The same positions are used by every method in this class.
         /// </summary>
-        public static List<List2> authTransaction(string[] para, string token)
+        public static List<ResponseField> authTransaction(string[] para, string token)
         {
-            List<List2> matches = new List<List2>();
+            List<ResponseField> matches = new List<ResponseField>();
             JObject request = new JObject();
             request.Add("merchid", para[5]);
             request.Add("expiry", para[7]);
@@ -99,7 +99,7 @@ namespace Card_Connect
                 // A null reply means the body could not be parsed or nothing came back. It is
                 // reported as respcode "99" so callers can handle every outcome through the same
                 // key list.
-                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                matches.Add(new ResponseField { Key = "respcode", Value = "99" });
                 return matches;
             }
 
@@ -107,7 +107,7 @@ namespace Card_Connect
             // kept as their JSON text.
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
+                matches.Add(new ResponseField { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
@@ -115,9 +115,9 @@ namespace Card_Connect
         /// <summary>
         /// Captures a previously authorized transaction identified by the retref in slot 26.
         /// </summary>
-        public static List<List2> captureTransaction(string[] para)
+        public static List<ResponseField> captureTransaction(string[] para)
         {
-            List<List2> matches = new List<List2>();
+            List<ResponseField> matches = new List<ResponseField>();
             JObject request = new JObject();
             request.Add("merchid", para[5]);
             request.Add("amount", para[21]);
@@ -133,12 +133,12 @@ namespace Card_Connect
             JObject response = porm.captureTransaction(request);
             if (response == null)
             {
-                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                matches.Add(new ResponseField { Key = "respcode", Value = "99" });
                 return matches;
             }
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
+                matches.Add(new ResponseField { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
@@ -147,11 +147,11 @@ namespace Card_Connect
         /// Authorizes and optionally captures in a single call, attaching the token as the account
         /// unless the token contains "too+short".
         /// </summary>
-        public static List<List2> captureTransaction2(string[] para, string token)
+        public static List<ResponseField> captureTransaction2(string[] para, string token)
 
         {
 
-            List<List2> matches = new List<List2>();
+            List<ResponseField> matches = new List<ResponseField>();
             JObject request = new JObject();
             request.Add("merchid", para[5]);
             request.Add("expiry", para[7]);
@@ -234,12 +234,12 @@ namespace Card_Connect
 
             if (response == null)
             {
-                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                matches.Add(new ResponseField { Key = "respcode", Value = "99" });
                 return matches;
             }
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
+                matches.Add(new ResponseField { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
@@ -247,9 +247,9 @@ namespace Card_Connect
         /// <summary>
         /// The merchant id and retref are passed separately as well as in the request body.
         /// </summary>
-        public static List<List2> inquireTransaction(string[] para)
+        public static List<ResponseField> inquireTransaction(string[] para)
         {
-            List<List2> matches = new List<List2>();
+            List<ResponseField> matches = new List<ResponseField>();
             JObject request = new JObject();
             request.Add("merchid", para[5]);
             request.Add("retref", para[26]);
@@ -259,19 +259,19 @@ namespace Card_Connect
             JObject response = porm.inquireTransaction(para[5], para[26], request);
             if (response == null)
             {
-                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                matches.Add(new ResponseField { Key = "respcode", Value = "99" });
                 return matches;
             }
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
+                matches.Add(new ResponseField { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
 
-        public static List<List2> voidTransaction(string[] para)
+        public static List<ResponseField> voidTransaction(string[] para)
         {
-            List<List2> matches = new List<List2>();
+            List<ResponseField> matches = new List<ResponseField>();
             JObject request = new JObject();
             request.Add("merchid", para[5]);
             request.Add("amount", para[21]);
@@ -285,19 +285,19 @@ namespace Card_Connect
             JObject response = porm.voidTransaction(request);
             if (response == null)
             {
-                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                matches.Add(new ResponseField { Key = "respcode", Value = "99" });
                 return matches;
             }
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
+                matches.Add(new ResponseField { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
 
-        public static List<List2> refundTransaction(string[] para)
+        public static List<ResponseField> refundTransaction(string[] para)
         {
-            List<List2> matches = new List<List2>();
+            List<ResponseField> matches = new List<ResponseField>();
             JObject request = new JObject();
             request.Add("merchid", para[5]);
             request.Add("amount", para[21]);
@@ -311,12 +311,12 @@ namespace Card_Connect
             JObject response = porm.refundTransaction(request);
             if (response == null)
             {
-                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                matches.Add(new ResponseField { Key = "respcode", Value = "99" });
                 return matches;
             }
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
+                matches.Add(new ResponseField { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
@@ -373,11 +373,11 @@ namespace Card_Connect
             }
         }
 
-        public static List<List2> profileCreate(string[] para, string token)
+        public static List<ResponseField> profileCreate(string[] para, string token)
 
         {
 
-            List<List2> matches = new List<List2>();
+            List<ResponseField> matches = new List<ResponseField>();
             JObject request = new JObject();
             request.Add("merchid", para[5]);
             request.Add("defaultacct", para[19]);
@@ -407,12 +407,12 @@ namespace Card_Connect
 
             if (response == null)
             {
-                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                matches.Add(new ResponseField { Key = "respcode", Value = "99" });
                 return matches;
             }
             foreach (KeyValuePair<String, JToken> element in response)
             {
-                matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
+                matches.Add(new ResponseField { Key = element.Key, Value = element.Value.ToString() });
             }
             return matches;
         }
@@ -422,9 +422,9 @@ namespace Card_Connect
 
 
 
-        public static List<List2> profileGet(string[] para)
+        public static List<ResponseField> profileGet(string[] para)
         {
-            List<List2> matches = new List<List2>();
+            List<ResponseField> matches = new List<ResponseField>();
 
             string profile = para[15];
             // With no single slash in the profile string, the lookup falls back to account id "1"
@@ -454,7 +454,7 @@ namespace Card_Connect
 
             if (response == null)
             {
-                matches.Add(new List2 { Key = "respcode", Value = "99" });
+                matches.Add(new ResponseField { Key = "respcode", Value = "99" });
                 return matches;
             }
             // Every account row is flattened into one list, so keys repeat once per stored account
@@ -463,15 +463,15 @@ namespace Card_Connect
             {
                 foreach (KeyValuePair<String, JToken> element in row)
                 {
-                    matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
+                    matches.Add(new ResponseField { Key = element.Key, Value = element.Value.ToString() });
                 }
             }
             return matches;
         }
 
-        public static List<List2> deleteProfile(string[] para)
+        public static List<ResponseField> deleteProfile(string[] para)
         {
-            List<List2> matches = new List<List2>();
+            List<ResponseField> matches = new List<ResponseField>();
 
             string profile = para[15];
             string acctId = "";
@@ -502,8 +502,8 @@ namespace Card_Connect
             {
                 // Callers read respcode and resptext, so a null reply is turned into code "99"
                 // with a readable message instead of an empty list.
-                matches.Add(new List2 { Key = "respcode", Value = "99" });
-                matches.Add(new List2 { Key = "resptext", Value = "Could Not Delete" });
+                matches.Add(new ResponseField { Key = "respcode", Value = "99" });
+                matches.Add(new ResponseField { Key = "resptext", Value = "Could Not Delete" });
                 return matches;
             }
             // An approved reply (respstat "A") produces a success pair per key, so the list contains
@@ -512,11 +512,11 @@ namespace Card_Connect
             foreach (KeyValuePair<String, JToken> element in response)
             {
                 if ((string)response["respstat"] != "A")
-                    matches.Add(new List2 { Key = element.Key, Value = element.Value.ToString() });
+                    matches.Add(new ResponseField { Key = element.Key, Value = element.Value.ToString() });
                 else
                 {
-                    matches.Add(new List2 { Key = "respcode", Value = "00" });
-                    matches.Add(new List2 { Key = "resptext", Value = "Profile Deleted" });
+                    matches.Add(new ResponseField { Key = "respcode", Value = "00" });
+                    matches.Add(new ResponseField { Key = "resptext", Value = "Profile Deleted" });
                 }
             }
 

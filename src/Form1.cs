@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace Card_Connect
 {
-    using List2 = Functions.List2;
+    using ResponseField = Functions.ResponseField;
     public partial class Form1 : Form
     {
         /// <summary>
@@ -22,7 +22,7 @@ namespace Card_Connect
         public string process;
         public string[] para;
         private string secUrl = "";
-        List<List2> authresult;
+        List<ResponseField> authresult;
 
         public Form1()
         {
@@ -279,7 +279,7 @@ namespace Card_Connect
             // Each response value is looked up by key, and only the first match is used. A missing
             // key leaves the value as an empty string. If the operation matched none of the
             // branches above, authresult is null and this line throws.
-            Functions.List2 objvar = authresult.FirstOrDefault(o => o.Key == "respstat");
+            ResponseField objvar = authresult.FirstOrDefault(o => o.Key == "respstat");
             if (objvar != null) respstat = objvar.Value;
             else respstat = "";
             objvar = authresult.FirstOrDefault(o => o.Key == "retref");

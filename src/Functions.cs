@@ -89,7 +89,7 @@ namespace Card_Connect
         /// One key and value from a gateway response. Lookups take the first entry with a matching
         /// key.
         /// </summary>
-        public class List2
+        public class ResponseField
         {
             public string Key { get; set; }
             public string Value { get; set; }
