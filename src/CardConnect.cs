@@ -86,14 +86,14 @@ namespace Card_Connect
             else
                 request.Add("profile", para[15]); // enable profile
 
-            CardConnectRestClientExample.CardConnectRestClient porm =
+            CardConnectRestClientExample.CardConnectRestClient client =
                  new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
             // ServicePointManager.SecurityProtocol is a process-wide setting. Setting it here also
             // affects later requests in the process, including the inquire and profile calls,
             // which do not set it themselves.
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-            JObject response = porm.authorizeTransaction(request);
+            JObject response = client.authorizeTransaction(request);
             if (response == null)
             {
                 // A null reply means the body could not be parsed or nothing came back. It is
@@ -126,11 +126,11 @@ namespace Card_Connect
             request.Add("currency", para[24]);
             request.Add("retref", para[26]);
 
-            CardConnectRestClientExample.CardConnectRestClient porm =
+            CardConnectRestClientExample.CardConnectRestClient client =
                  new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-            JObject response = porm.captureTransaction(request);
+            JObject response = client.captureTransaction(request);
             if (response == null)
             {
                 matches.Add(new ResponseField { Key = "respcode", Value = "99" });
@@ -224,13 +224,13 @@ namespace Card_Connect
             request.Add("userfields", USFIELDS);
 
 
-            CardConnectRestClientExample.CardConnectRestClient porm =
+            CardConnectRestClientExample.CardConnectRestClient client =
                  new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             // This goes to the auth endpoint, not capture. Whether funds are captured depends on
             // the "capture" value taken from slot 26.
-            JObject response = porm.authorizeTransaction(request);
+            JObject response = client.authorizeTransaction(request);
 
             if (response == null)
             {
@@ -254,9 +254,9 @@ namespace Card_Connect
             request.Add("merchid", para[5]);
             request.Add("retref", para[26]);
 
-            CardConnectRestClientExample.CardConnectRestClient porm =
+            CardConnectRestClientExample.CardConnectRestClient client =
                  new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
-            JObject response = porm.inquireTransaction(para[5], para[26], request);
+            JObject response = client.inquireTransaction(para[5], para[26], request);
             if (response == null)
             {
                 matches.Add(new ResponseField { Key = "respcode", Value = "99" });
@@ -278,11 +278,11 @@ namespace Card_Connect
             request.Add("currency", para[24]);
             request.Add("retref", para[26]);
 
-            CardConnectRestClientExample.CardConnectRestClient porm =
+            CardConnectRestClientExample.CardConnectRestClient client =
                  new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-            JObject response = porm.voidTransaction(request);
+            JObject response = client.voidTransaction(request);
             if (response == null)
             {
                 matches.Add(new ResponseField { Key = "respcode", Value = "99" });
@@ -304,11 +304,11 @@ namespace Card_Connect
             request.Add("currency", para[24]);
             request.Add("retref", para[26]);
 
-            CardConnectRestClientExample.CardConnectRestClient porm =
+            CardConnectRestClientExample.CardConnectRestClient client =
                  new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-            JObject response = porm.refundTransaction(request);
+            JObject response = client.refundTransaction(request);
             if (response == null)
             {
                 matches.Add(new ResponseField { Key = "respcode", Value = "99" });
@@ -400,10 +400,10 @@ namespace Card_Connect
             else
                 request.Add("profileupdate", para[26]);
 
-            CardConnectRestClientExample.CardConnectRestClient porm =
+            CardConnectRestClientExample.CardConnectRestClient client =
                  new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
            
-            JObject response = porm.profileCreate(request);
+            JObject response = client.profileCreate(request);
 
             if (response == null)
             {
@@ -430,7 +430,7 @@ namespace Card_Connect
             // With no single slash in the profile string, the lookup falls back to account id "1"
             // and sends the whole string as the profile id.
             string acctId = "1";
-            string v = para[5];
+            string merchantId = para[5];
 
             int count = 0;
             foreach (char c in profile)
@@ -447,10 +447,10 @@ namespace Card_Connect
                 profile = profile.Substring(0, 20);
             }
 
-            CardConnectRestClientExample.CardConnectRestClient porm =
+            CardConnectRestClientExample.CardConnectRestClient client =
                  new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
-            JArray response = porm.profileGet(profile, acctId, v);
+            JArray response = client.profileGet(profile, acctId, merchantId);
 
             if (response == null)
             {
@@ -475,7 +475,7 @@ namespace Card_Connect
 
             string profile = para[15];
             string acctId = "";
-            string v = para[5];
+            string merchantId = para[5];
 
             int count = 0;
             foreach (char c in profile)
@@ -493,10 +493,10 @@ namespace Card_Connect
             }
 
 
-            CardConnectRestClientExample.CardConnectRestClient porm =
+            CardConnectRestClientExample.CardConnectRestClient client =
                  new CardConnectRestClientExample.CardConnectRestClient(ENDPOINT, para[3], para[4]);
 
-            JObject response = porm.profileDelete(profile, acctId, v); 
+            JObject response = client.profileDelete(profile, acctId, merchantId); 
 
             if (response == null)
             {
