@@ -361,11 +361,11 @@ namespace Card_Connect
 
             // Only the body is examined here. The HTTP status code is not checked, so an error
             // page that fails to parse also results in null.
-            var response2 = new JsonTextReader(new StringReader(response.Content));
+            var reader = new JsonTextReader(new StringReader(response.Content));
             JsonSerializer serializer = new JsonSerializer();
             try
             {
-                return serializer.Deserialize(response2);
+                return serializer.Deserialize(reader);
             }
             catch
             {

@@ -67,15 +67,7 @@ namespace Card_Connect
                 return;
             }
 
-            string xpath = para[0];
-            var path = xpath;
-            var xtempfilename = para[1];
-
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-            string baseCardConnectURL = "https://fts.cardconnect.com/8443/cardconnect/rest/";
-            string merchantID = para[3];
-            string secretCode = para[4];
-            string operationType = para[5];
             string acctToken = "";
             decimal intAmount;
             intAmount = 0;
@@ -419,7 +411,7 @@ namespace Card_Connect
                 {
                     cmd.CommandText = "CREATE TABLE " + tempfilename + " (profileid C (20), name C (40), defaultact C (1), respcode C (3), resptext C (40), respstat C (1), acctid C (6), address C (30), city C (20), postal C (10), phone C (20), ssnl4 C (4), acctnum C (20), accttype C (20), account C (20), expiry C (5), respproc C (4)) ";
                     cmd.CommandType = CommandType.Text;
-                    int results = cmd.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
                     cmd.Parameters.AddWithValue("@profileid", profileid);
                     cmd.Parameters.AddWithValue("@name", name);
                     cmd.Parameters.AddWithValue("@defaultact", defaultact);

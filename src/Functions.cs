@@ -66,7 +66,6 @@ namespace Card_Connect
             {
                 if (amount == 0)
                 {
-                    amount = 0;
                     cardPan = iback.getTrack("Insert/Swipe Card #", amount);
                 }
                 else cardPan = iback.getTrack("Type Card #", false);

@@ -16,11 +16,10 @@ namespace CardSecure
             // Non-ASCII characters in user or pass become '?' before encoding; "u:p" encodes to
             // "dTpw".
             encoded = Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(encoded));
-                                        wc.Headers["Authorization"] = "Basic " + encoded;
+            wc.Headers["Authorization"] = "Basic " + encoded;
             // A non-success HTTP status throws WebException; otherwise the response body is
             // returned as the token.
-            string cvvToken = wc.DownloadString(url);
-            return cvvToken;
+            return wc.DownloadString(url);
         }
         private static Boolean isEmpty(String s)
         {
